@@ -1,0 +1,122 @@
+using MelneNo.Models;
+using System.Linq;
+using System.Web;
+using System.Web.Mvc;
+ 
+namespace MelneNo.Controllers
+{
+    public class AdminController : Controller // Admin Login&Panel Controller
+    {
+        IAdminRepository rep;
+        public AdminController(IAdminRepository repp) { rep = repp; }
+        public ActionResult signIn(Admin ad)
+        {
+            MelneNoEntityModel MelneNoEntityModelObj = new MelneNoEntityModel();
+            Admin admin = MelneNoEntityModelObj.Admins.Find(ad.email);
+            if (admin!=null&&admin.password == ad.password)
+            {
+                Session["logIn"] = "true";
+                Session["name"] = admin.name;
+                return RedirectToAction("Admin", "Admin");
+            }
+            else
+            {
+                Session["logIn"] = "false";
+                return RedirectToAction("signin1", "Admin");
+            }
+        }
+        public ActionResult signin1()
+        {
+            return View("signin");
+        }
+ 
+        public ActionResult Admin()
+        {
+            if (Session["logIn"] == "true")
+            {
+                return View("Admin");
+            }
+            else
+            {
+                return View("signIn");
+            }
+ 
+        }//Loading Admin Panel
+ 
+        public ActionResult newPlans()
+        {
+            MelneNoEntityModel MelneNoEntityModelObj = new MelneNoEntityModel();
+            return View(MelneNoEntityModelObj.OrderPlans.ToList());
+        }//Loading New Plan Panel
+ 
+        public ActionResult newProducts()
+        {
+            MelneNoEntityModel MelneNoEntityModelObj = new MelneNoEntityModel();
+            return View(MelneNoEntityModelObj.OrderProducts.ToList());
+        }//Loading New Product Panel
+ 
+        public ActionResult newMessages()
+        {
+            MelneNoEntityModel MelneNoEntityModelObj = new MelneNoEntityModel();
+            return View(MelneNoEntityModelObj.ContactUs.ToList());
+        }//Loading New Messages Panel
+        public ActionResult EditMessage(int Id)
+        {
+            rep.EditMessage(Id);
+            return RedirectToAction("newMessages", "Admin");
+        }
+        public ActionResult DeleteMessage(int Id)
+        {
+            rep.DeleteMessage(Id);
+            return RedirectToAction("newMessages", "Admin");
+        }
+        public ActionResult EditPlan(int Id)
+        {
+            rep.EditPlan(Id);
+            return RedirectToAction("newPlans", "Admin");
+        }
+        public ActionResult DeletePlan(int Id)
+        {
+            rep.DeletePlan(Id);
+            return RedirectToAction("newPlans", "Admin");
+        }
+        public ActionResult EditProduct(int Id)
+        {
+            rep.EditProduct(Id);
+            return RedirectToAction("newProducts", "Admin");
+        }
+        public ActionResult DeleteProduct(int Id)
+        {
+            rep.DeleteProduct(Id);
+            return RedirectToAction("newProducts", "Admin");
+        }
+ 
+ 
+ 
+        public ActionResult reviewed()
+        {
+            return View("reviewed");
+        }//Loading Reviewed Panel
+ 
+
+        public ActionResult reviewedPlans()
+        {
+            MelneNoEntityModel MelneNoEntityModelObj = new MelneNoEntityModel();
+            return View(MelneNoEntityModelObj.OrderPlans.ToList());
+        }//Loading Reviewed Plans Panel
+ 
+        public ActionResult reviewedProducts()
+        {
+            MelneNoEntityModel MelneNoEntityModelObj = new MelneNoEntityModel();
+            return View(MelneNoEntityModelObj.OrderProducts.ToList());
+        }//Loading Reviewed Products Panel
+ 
+        public ActionResult reviewedMessages()
+        {
+            MelneNoEntityModel MelneNoEntityModelObj = new MelneNoEntityModel();
+            return View(MelneNoEntityModelObj.ContactUs.ToList());
+        }//Loading Reviewed Messages Panel
+ 
+ 
+    }
+}
