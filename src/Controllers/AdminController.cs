@@ -38,7 +38,7 @@ namespace MelneNo.Controllers
             }
             else
             {
-                return View("signIn");
+                return View("signin");
             }
  
         }//Loading Admin Panel

@@ -1,0 +1,1 @@
+<%@ Application Inherits="MelneNo.MvcApplication" Language="C#" %>
