@@ -2,6 +2,7 @@
 // the command trees this site makes (scans, filters on equality, limits, inserts, updates and deletes) and
 // hands on to Npgsql. Every value goes as a parameter. Type mapping takes SQL Server's manifest from EF.
 using System;
+using System.Collections.Generic;
 using System.Data.Common;
 using System.Data.Entity.Core.Common;
 using System.Data.Entity.Core.Common.CommandTrees;
@@ -53,7 +54,7 @@ namespace Npgsql
             return "DELETE FROM " + Target(delete.Target) + " WHERE " + Sql(delete.Predicate);
         }
 
-        string Join(System.Collections.Generic.IList<DbModificationClause> clauses, Func<string, string, string> format)
+        string Join(IList<DbModificationClause> clauses, Func<string, string, string> format)
         {
             return string.Join(", ", clauses.Cast<DbSetClause>().Select(s => format(Quote(((DbPropertyExpression)s.Property).Property.Name), Sql(s.Value))));
         }
