@@ -45,19 +45,21 @@ namespace Npgsql
             if (query != null) return Sql(query.Query);
             var insert = tree as DbInsertCommandTree;
             if (insert != null)
-                return "INSERT INTO " + Target(insert.Target) + " (" + Join(insert.SetClauses, (c, v) => c) + ") VALUES ("
-                    + Join(insert.SetClauses, (c, v) => v) + ")" + (insert.Returning == null ? "" : " RETURNING " + Columns(insert.Returning));
+                return "INSERT INTO " + Target(insert.Target) + " (" + Join(insert.SetClauses, Column) + ") VALUES ("
+                    + Join(insert.SetClauses, c => Sql(c.Value)) + ")" + (insert.Returning == null ? "" : " RETURNING " + Columns(insert.Returning));
             var update = tree as DbUpdateCommandTree;
             if (update != null)
-                return "UPDATE " + Target(update.Target) + " SET " + Join(update.SetClauses, (c, v) => c + " = " + v) + " WHERE " + Sql(update.Predicate);
+                return "UPDATE " + Target(update.Target) + " SET " + Join(update.SetClauses, c => Column(c) + " = " + Sql(c.Value)) + " WHERE " + Sql(update.Predicate);
             var delete = (DbDeleteCommandTree)tree;
             return "DELETE FROM " + Target(delete.Target) + " WHERE " + Sql(delete.Predicate);
         }
 
-        string Join(IList<DbModificationClause> clauses, Func<string, string, string> format)
+        static string Join(IList<DbModificationClause> clauses, Func<DbSetClause, string> format)
         {
-            return string.Join(", ", clauses.Cast<DbSetClause>().Select(s => format(Quote(((DbPropertyExpression)s.Property).Property.Name), Sql(s.Value))));
+            return string.Join(", ", clauses.Cast<DbSetClause>().Select(format));
         }
+
+        static string Column(DbSetClause c) { return Quote(((DbPropertyExpression)c.Property).Property.Name); }
 
         string Target(DbExpressionBinding b) { return Sql(b.Expression) + " AS " + Quote(b.VariableName); }
 
