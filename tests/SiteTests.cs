@@ -49,7 +49,7 @@ public class SiteTests
     public async Task PlanOrderStoresTheChosenPlan()
     {
         Assert.Contains("<h1>Interactive Plan: 30000</h1>", await Post("/OrderPlan/plan2"));
-        Assert.Contains("order is received", await Post("/OrderPlan/saveOrder", Order("planName", "Interactive Plan", "30000")));
+        Assert.Contains("order is received", await Post("/OrderPlan/saveOrder", Order("planName", "Interactive Plan", "1")));
         Assert.Equal("Interactive Plan 30000 no no", Sql("SELECT concat_ws(' ', \"planName\", price, \"paymentStatus\", \"orderStatus\") FROM \"OrderPlans\" WHERE \"customerName\" = $1", id));
     }
 
@@ -57,7 +57,7 @@ public class SiteTests
     public async Task ProductOrderStoresPriceTimesQuantity()
     {
         Assert.Contains("<h1>Finger Print Lock: 6500</h1>", await Get("/OrderProduct/product4"));
-        var form = Order("productName", "Finger Print Lock", "6500");
+        var form = Order("productName", "Finger Print Lock", "1");
         form["quantity"] = "3";
         Assert.Contains("order is received", await Post("/OrderProduct/saveOrder", form));
         Assert.Equal("Finger Print Lock 3 19500 no no", Sql("SELECT concat_ws(' ', \"productName\", quantity, amount, \"paymentStatus\", \"orderStatus\") FROM \"OrderProducts\" WHERE \"customerName\" = $1", id));
@@ -83,6 +83,10 @@ public class SiteTests
     public async Task NewItemIsMarkedReviewedThenDeleted(string kind, string table, string name, string key, string status)
     {
         var row = Sql($"INSERT INTO \"{table}\" ({name}, {status}) VALUES ($1, 'no') RETURNING {key}", id);
+        Assert.DoesNotContain(id, await Get($"/Admin/new{kind}s"));
+        await Get($"/Admin/Delete{kind}/{row}");
+        Sql("INSERT INTO \"Admins\" (email, password, name) VALUES ($1, 'pw', 'Tester')", id);
+        await Post("/Admin/signIn", new() { ["email"] = id, ["password"] = "pw" });
         Assert.Contains(id, await Get($"/Admin/new{kind}s"));
         Assert.DoesNotContain(id, await Get($"/Admin/reviewed{kind}s"));
         Assert.DoesNotContain(id, await Get($"/Admin/Edit{kind}/{row}"));

@@ -9,9 +9,14 @@ namespace MelneNo.Controllers
     {
         IAdminRepository rep;
         public AdminController(IAdminRepository repp) { rep = repp; }
+        protected override void OnActionExecuting(ActionExecutingContext filterContext)
+        {
+            if ((string)Session["logIn"] != "true" && !filterContext.ActionDescriptor.ActionName.StartsWith("sign"))
+                filterContext.Result = View("signin");
+        }//Panels Only For Signed In Admin
         public ActionResult signIn(Admin ad)
         {
-            MelneNoEntityModel MelneNoEntityModelObj = new MelneNoEntityModel();
+            using MelneNoEntityModel MelneNoEntityModelObj = new MelneNoEntityModel();
             Admin admin = MelneNoEntityModelObj.Admins.Find(ad.email);
             if (admin!=null&&admin.password == ad.password)
             {
@@ -45,19 +50,19 @@ namespace MelneNo.Controllers
  
         public ActionResult newPlans()
         {
-            MelneNoEntityModel MelneNoEntityModelObj = new MelneNoEntityModel();
+            using MelneNoEntityModel MelneNoEntityModelObj = new MelneNoEntityModel();
             return View(MelneNoEntityModelObj.OrderPlans.ToList());
         }//Loading New Plan Panel
  
         public ActionResult newProducts()
         {
-            MelneNoEntityModel MelneNoEntityModelObj = new MelneNoEntityModel();
+            using MelneNoEntityModel MelneNoEntityModelObj = new MelneNoEntityModel();
             return View(MelneNoEntityModelObj.OrderProducts.ToList());
         }//Loading New Product Panel
  
         public ActionResult newMessages()
         {
-            MelneNoEntityModel MelneNoEntityModelObj = new MelneNoEntityModel();
+            using MelneNoEntityModel MelneNoEntityModelObj = new MelneNoEntityModel();
             return View(MelneNoEntityModelObj.ContactUs.ToList());
         }//Loading New Messages Panel
         public ActionResult EditMessage(int Id)
@@ -101,19 +106,19 @@ namespace MelneNo.Controllers
 
         public ActionResult reviewedPlans()
         {
-            MelneNoEntityModel MelneNoEntityModelObj = new MelneNoEntityModel();
+            using MelneNoEntityModel MelneNoEntityModelObj = new MelneNoEntityModel();
             return View(MelneNoEntityModelObj.OrderPlans.ToList());
         }//Loading Reviewed Plans Panel
  
         public ActionResult reviewedProducts()
         {
-            MelneNoEntityModel MelneNoEntityModelObj = new MelneNoEntityModel();
+            using MelneNoEntityModel MelneNoEntityModelObj = new MelneNoEntityModel();
             return View(MelneNoEntityModelObj.OrderProducts.ToList());
         }//Loading Reviewed Products Panel
  
         public ActionResult reviewedMessages()
         {
-            MelneNoEntityModel MelneNoEntityModelObj = new MelneNoEntityModel();
+            using MelneNoEntityModel MelneNoEntityModelObj = new MelneNoEntityModel();
             return View(MelneNoEntityModelObj.ContactUs.ToList());
         }//Loading Reviewed Messages Panel
  

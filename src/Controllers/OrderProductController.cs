@@ -48,7 +48,9 @@ namespace MelneNo.Controllers
         [HttpPost]
         public ActionResult saveOrder(OrderProduct op)//Saving Product Order to Database
         {
-            MelneNoEntityModel MelneNoEntityModelObj = new MelneNoEntityModel();
+            using MelneNoEntityModel MelneNoEntityModelObj = new MelneNoEntityModel();
+            op.productName = (string)Session["product"];//Product And Price Set By Server
+            op.price = (int?)Session["price"];
             op.paymentStatus = "no";
             op.orderStatus = "no";
             op.amount = op.price * op.quantity;

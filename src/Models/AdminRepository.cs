@@ -8,7 +8,7 @@ namespace MelneNo.Models
     {
         public void EditMessage(int Id)
         {
-            MelneNoEntityModel MelneNoEntityModelObj = new MelneNoEntityModel();
+            using MelneNoEntityModel MelneNoEntityModelObj = new MelneNoEntityModel();
             ContactU ContactUsObj = MelneNoEntityModelObj.ContactUs.Where(x => x.Id == Id).First();
             ContactUsObj.status = "yes";
             MelneNoEntityModelObj.SaveChanges();
@@ -16,14 +16,14 @@ namespace MelneNo.Models
  
         public void DeleteMessage(int Id)
         {
-            MelneNoEntityModel MelneNoEntityModelObj = new MelneNoEntityModel();
-            ContactU ContactUsObj = MelneNoEntityModelObj.ContactUs.Where(x => x.Id == Id).First();
-            MelneNoEntityModelObj.ContactUs.Remove(ContactUsObj);
+            using MelneNoEntityModel MelneNoEntityModelObj = new MelneNoEntityModel();
+            ContactU ContactUsObj = MelneNoEntityModelObj.ContactUs.Where(x => x.Id == Id).FirstOrDefault();
+            if (ContactUsObj != null) MelneNoEntityModelObj.ContactUs.Remove(ContactUsObj);//Already Removed
             MelneNoEntityModelObj.SaveChanges();
         }
         public void EditPlan(int Id)
         {
-            MelneNoEntityModel MelneNoEntityModelObj = new MelneNoEntityModel();
+            using MelneNoEntityModel MelneNoEntityModelObj = new MelneNoEntityModel();
             OrderPlan PlanObj = MelneNoEntityModelObj.OrderPlans.Where(x => x.planId == Id).First();
             PlanObj.paymentStatus = "yes";
             PlanObj.orderStatus = "yes";
@@ -32,14 +32,14 @@ namespace MelneNo.Models
  
         public void DeletePlan(int Id)
         {
-            MelneNoEntityModel MelneNoEntityModelObj = new MelneNoEntityModel();
-            OrderPlan PlanObj = MelneNoEntityModelObj.OrderPlans.Where(x => x.planId == Id).First();
-            MelneNoEntityModelObj.OrderPlans.Remove(PlanObj);
+            using MelneNoEntityModel MelneNoEntityModelObj = new MelneNoEntityModel();
+            OrderPlan PlanObj = MelneNoEntityModelObj.OrderPlans.Where(x => x.planId == Id).FirstOrDefault();
+            if (PlanObj != null) MelneNoEntityModelObj.OrderPlans.Remove(PlanObj);//Already Removed
             MelneNoEntityModelObj.SaveChanges();
         }
         public void EditProduct(int Id)
         {
-            MelneNoEntityModel MelneNoEntityModelObj = new MelneNoEntityModel();
+            using MelneNoEntityModel MelneNoEntityModelObj = new MelneNoEntityModel();
             OrderProduct ProductObj = MelneNoEntityModelObj.OrderProducts.Where(x => x.productId == Id).First();
             ProductObj.paymentStatus = "yes";
             ProductObj.orderStatus = "yes";
@@ -48,9 +48,9 @@ namespace MelneNo.Models
  
         public void DeleteProduct(int Id)
         {
-            MelneNoEntityModel MelneNoEntityModelObj = new MelneNoEntityModel();
-            OrderProduct ProductObj = MelneNoEntityModelObj.OrderProducts.Where(x => x.productId == Id).First();
-            MelneNoEntityModelObj.OrderProducts.Remove(ProductObj);
+            using MelneNoEntityModel MelneNoEntityModelObj = new MelneNoEntityModel();
+            OrderProduct ProductObj = MelneNoEntityModelObj.OrderProducts.Where(x => x.productId == Id).FirstOrDefault();
+            if (ProductObj != null) MelneNoEntityModelObj.OrderProducts.Remove(ProductObj);//Already Removed
             MelneNoEntityModelObj.SaveChanges();
         }
     }

@@ -6,7 +6,7 @@ namespace MelneNo.Models
     {
         public void saveMessage(ContactU cu)
         {
-            MelneNoEntityModel MelneNoEntityModelObj = new MelneNoEntityModel();
+            using MelneNoEntityModel MelneNoEntityModelObj = new MelneNoEntityModel();
             MelneNoEntityModelObj.ContactUs.Add(cu);
             MelneNoEntityModelObj.SaveChanges();
         }

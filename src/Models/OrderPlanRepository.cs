@@ -6,7 +6,7 @@ namespace MelneNo.Models
     {
         public void saveOrder(OrderPlan op)// Used In Controllers To Save Order Records To Database
         {
-            MelneNoEntityModel MelneNoEntityModelObj = new MelneNoEntityModel();
+            using MelneNoEntityModel MelneNoEntityModelObj = new MelneNoEntityModel();
             MelneNoEntityModelObj.OrderPlans.Add(op);
             MelneNoEntityModelObj.SaveChanges();
         }

@@ -6,7 +6,7 @@ namespace MelneNo.Models
     {
         public void saveOrder(OrderProduct op)
         {
-            MelneNoEntityModel MelneNoEntityModelObj = new MelneNoEntityModel();
+            using MelneNoEntityModel MelneNoEntityModelObj = new MelneNoEntityModel();
             MelneNoEntityModelObj.OrderProducts.Add(op);
             MelneNoEntityModelObj.SaveChanges();
         }
