@@ -16,7 +16,6 @@ namespace MelneNo.Controllers
         [HttpPost]
         public ActionResult saveMessage() 
         {
-            using MelneNoEntityModel MelneNoEntityModelObj = new MelneNoEntityModel();
             ContactU cu = new ContactU();//Model Object
             cu.name = Request["contactName"];//Field From Model
             cu.email = Request["email"];//Field From Model

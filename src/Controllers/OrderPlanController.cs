@@ -37,7 +37,6 @@ namespace MelneNo.Controllers
         [HttpPost]
         public ActionResult saveOrder(OrderPlan op)//Saving Plan Order to Database
         {
-            using MelneNoEntityModel MelneNoEntityModelObj = new MelneNoEntityModel();
             op.planName = (string)Session["plan"];//Plan And Price Set By Server
             op.price = (int?)Session["price"];
             op.paymentStatus = "no";

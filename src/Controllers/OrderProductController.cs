@@ -48,7 +48,6 @@ namespace MelneNo.Controllers
         [HttpPost]
         public ActionResult saveOrder(OrderProduct op)//Saving Product Order to Database
         {
-            using MelneNoEntityModel MelneNoEntityModelObj = new MelneNoEntityModel();
             op.productName = (string)Session["product"];//Product And Price Set By Server
             op.price = (int?)Session["price"];
             op.paymentStatus = "no";
